@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class EffectsHandler : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		
+		PlaceRain();
+		
+	}
+	
+	void PlaceRain()
+	{
+		int val = Controller.GetRainCount();
+		Controller.SetRainCount();
+		
+		//show a random rain effect on every fifth run
+		if (val%5 == 0 && val > 1)
+		{
+			int rnd = Random.Range(0, rainEffects.Length);
+			GameObject rain = (GameObject)rainEffects[rnd];
+			rain.SetActive(true);
+		}
+	}
+	
+	public GameObject[] rainEffects;
+}
