@@ -12,9 +12,9 @@ public static class Controller
 	static string killsKey = "Kkalsdklasdkasl";
 	static string currencyKey = "Mlksdlasksalklk";
 	static string totalCurrencyKey = "Tkasldasjdasj";
-	static string strengthUpgradePrice = "Spdasl;dsalksadkl";
-	static string speedUpgradePrice = "St;dsalksadkl";
-	static string staminaUpgradePrice = "Sm;dsalksadkl";
+	static string strengthUpgradePriceKey = "Spdasl;dsalksadkl";
+	static string speedUpgradePriceKey = "St;dsalksadkl";
+	static string staminaUpgradePriceKey = "Sm;dsalksadkl";
 	static string rainKey = "Rkawldsak";
 	static string playerAttackKey = "PAalsdkasldjsa";
 	static string dayTimeKey = "dKTlwadjkasjaskjd";
@@ -153,17 +153,17 @@ public static class Controller
 	
 	public static int GetStrengthUpgradePrice()
 	{
-		return GetValue(strengthUpgradePrice);
+		return GetValue(strengthUpgradePriceKey);
 	}
 	
 	public static int GetSpeedUpgradePrice()
 	{
-		return GetValue(speedUpgradePrice);
+		return GetValue(speedUpgradePriceKey);
 	}
 	
 	public static int GetStaminaUpgradePrice()
 	{
-		return GetValue(staminaUpgradePrice);
+		return GetValue(staminaUpgradePriceKey);
 	}
 	
 	public static int GetStrengthPoints()
@@ -286,17 +286,17 @@ public static class Controller
 
 	static void UpdateStrengthUpgradePrice()
 	{
-		DoubleAmount(strengthUpgradePrice, GetStrengthUpgradePrice());
+		DoubleAmount(strengthUpgradePriceKey, GetStrengthUpgradePrice());
 	}
 
 	static void UpdateSpeedUpgradePrice()
 	{
-		DoubleAmount(speedUpgradePrice, GetSpeedUpgradePrice());
+		DoubleAmount(speedUpgradePriceKey, GetSpeedUpgradePrice());
 	}
 
 	static void UpdateStaminaUpgradePrice()
 	{
-		DoubleAmount(staminaUpgradePrice, GetStaminaUpgradePrice());
+		DoubleAmount(staminaUpgradePriceKey, GetStaminaUpgradePrice());
 	}
 
 	static int GetPoints(int currentValue, int increaseValue, int startingValue)
