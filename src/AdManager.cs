@@ -15,8 +15,8 @@ public static class AdManager
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			HeyzapAds.start(heyzapPublisherId, HeyzapAds.FLAG_NO_OPTIONS);
-			HZIncentivizedAd.setDisplayListener (listener);
-			HZInterstitialAd.setDisplayListener(interstialListener);
+			HZIncentivizedAd.setDisplayListener (incentivizedListener);
+			HZInterstitialAd.setDisplayListener(interstitialListener);
 			CacheInterstial();
 			CacheRewardedVideo();
 		}
@@ -89,7 +89,7 @@ public static class AdManager
 		}
 	}
 
-	static HZInterstitialAd.AdDisplayListener interstialListener = delegate(string adState, string adTag)
+	static HZInterstitialAd.AdDisplayListener interstitialListener = delegate(string adState, string adTag)
 	{
 		if (adState.Equals("show"))
 		{
@@ -137,7 +137,7 @@ public static class AdManager
 		}
 	};
 
-	static HZIncentivizedAd.AdDisplayListener listener = delegate(string adState, string adTag)
+	static HZIncentivizedAd.AdDisplayListener incentivizedListener = delegate(string adState, string adTag)
 	{
 		if (adState.Equals("show"))
 		{
@@ -190,8 +190,8 @@ public static class AdManager
 		{
 			if (!Controller.isProVersion)
 			{
-				Debug.Log("Ad Show Interstial available= " + HZInterstitialAd.IsAvailable());
-				if (HZInterstitialAd.IsAvailable())
+				Debug.Log("Ad Show Interstial available= " + HZInterstitialAd.isAvailable());
+				if (HZInterstitialAd.isAvailable())
 				{
 					HZInterstitialAd.show();
 				}

@@ -82,7 +82,7 @@ namespace Heyzap
 			ad.Show("interstitial", "show", "hide");
 		}
 
-		public static bool IsAvailable()
+		public static bool isAvailable()
 		{
 			return ad.isAvailable;
 		}
