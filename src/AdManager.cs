@@ -17,7 +17,7 @@ public static class AdManager
 			HeyzapAds.start(heyzapPublisherId, HeyzapAds.FLAG_NO_OPTIONS);
 			HZIncentivizedAd.setDisplayListener (incentivizedListener);
 			HZInterstitialAd.setDisplayListener(interstitialListener);
-			CacheInterstial();
+			CacheInterstitial();
 			CacheRewardedVideo();
 		}
 	}
@@ -77,7 +77,7 @@ public static class AdManager
 		}
 	}
 
-	public static void CacheInterstial()
+	public static void CacheInterstitial()
 	{
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
 		{
@@ -116,7 +116,7 @@ public static class AdManager
 			Debug.Log("ad fetched= " + adState);
 			if (Controller.canPlayStartingAd)
 			{
-				ShowInterstial();
+				ShowInterstitial();
 				Controller.canPlayStartingAd = false;
 			}
 		}
@@ -184,7 +184,7 @@ public static class AdManager
 		}
 	};
 
-	public static void ShowInterstial()
+	public static void ShowInterstitial()
 	{
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
 		{
@@ -196,7 +196,7 @@ public static class AdManager
 					HZInterstitialAd.show();
 				}
 				
-				CacheInterstial();
+				CacheInterstitial();
 				
 			}
 		}

@@ -205,7 +205,7 @@ public static class Controller
 		SetValue(key, units + GetValue(key));
 	}
 	
-	public static void SetAventureStars(int level, int stars)
+	public static void SetAdventureStars(int level, int stars)
 	{
 		string key = levelKey + levelKey.GetHashCode() + level + level.GetHashCode();
 		SetValue(key, stars);	

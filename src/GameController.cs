@@ -99,7 +99,7 @@ public class GameController : MonoBehaviour
 			}
 			if (stars > Controller.GetLevelStars(level))
 			{
-				Controller.SetAventureStars(level, stars);
+				Controller.SetAdventureStars(level, stars);
 			}
 			if (level < Controller.maxAdventures)
 			{

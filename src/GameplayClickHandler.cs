@@ -58,6 +58,6 @@ public class GameplayClickHandler : MonoBehaviour
 
 	public void MoreGamesClicked()
 	{
-		AdManager.ShowInterstial();
+		AdManager.ShowInterstitial();
 	}
 }

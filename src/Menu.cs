@@ -83,7 +83,7 @@ public class Menu : MonoBehaviour
 		ShowMenu(battlesMenu, false);
 	}
 
-	public void UpgradeStength()
+	public void UpgradeStrength()
 	{
 		Upgrade(Controller.GetStrengthPoints(), Controller.GetStrengthUpgradePrice(), Controller.UpdateStrength);
 	}

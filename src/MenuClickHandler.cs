@@ -54,7 +54,7 @@ public class MenuClickHandler : MonoBehaviour
 
 	public void StrengthUpgradeClicked()
 	{
-		menu.UpgradeStength();
+		menu.UpgradeStrength();
 	}
 
 	public void SpeedUpgradeClicked()
@@ -126,7 +126,7 @@ public class MenuClickHandler : MonoBehaviour
 	
 	public void MoreGamesClicked()
 	{
-		AdManager.ShowInterstial();
+		AdManager.ShowInterstitial();
 	}
 		
 	public Menu menu;
