@@ -18,8 +18,7 @@ public class EffectsHandler : MonoBehaviour {
 		if (val%5 == 0 && val > 1)
 		{
 			int rnd = Random.Range(0, rainEffects.Length);
-			GameObject rain = (GameObject)rainEffects[rnd];
-			rain.SetActive(true);
+			rainEffects[rnd].SetActive(true);
 		}
 	}
 	
